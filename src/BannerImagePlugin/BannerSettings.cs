@@ -60,6 +60,12 @@ namespace BannerImagePlugin
             [WebSetting("Server Address", "The address shown on the banner so that players know where to connect to.")]
             public string ServerAddress = null;
 
+            [WebSetting("Custom Width", "")]
+            public int CustomWidth = 468;
+
+            [WebSetting("Custom Height", "")]
+            public int CustomHeight = 60;
+
         }
 
         public Banner Settings = new Banner();
