@@ -17,9 +17,8 @@ namespace BannerImagePlugin
             settings = config.Load<BannerSettings>("", true);
             application = Application;
             Application.StateChanged += App_StateChanged;
-            if (Application is IHasSimpleUserList)
+            if (Application is IHasSimpleUserList sul)
             {
-                var sul = Application as IHasSimpleUserList;
                 sul.UserJoins += UserList_UserJoinsLeaves;
                 sul.UserLeaves += UserList_UserJoinsLeaves;
             }
